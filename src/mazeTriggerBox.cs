@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class mazeTriggerBox : MonoBehaviour 
+{
+	public GameObject goal;
+
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.name == "Player")
+		{
+			// Looked up by name; the scene must contain an object called maze1 with at least two
+			// materials.
+			GameObject obj = GameObject.Find("maze1");
+			goal.SetActive(true);
+
+			// Rotation is reset after disabling nothing yet, so RotateObj is turned off on the
+			// next line to keep it upright.
+			transform.rotation = Quaternion.Euler(0, 0, 0);
+
+			GetComponent<BouceObj>().enabled = false;
+			GetComponent<RotateObj>().enabled = false;
+			
+			renderer.material.color = Color.red;
+			Material mat = obj.renderer.materials[1];
+			mat.shader = Shader.Find ("Custom/Invis");
+			obj.renderer.materials[1] = mat;
+		}
+	}
+}
