@@ -1,0 +1,95 @@
+// A stand-in for the Unity engine (not the engine): the host side that runs frames.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	/// <summary>
+	/// Host side: the scene, and the frame loop that calls the scripts.
+	/// </summary>
+	public static class Engine
+	{
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<(MonoBehaviour target, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
+
+		// Puts the engine back to how it starts.
+		public static void Reset()
+		{
+			objects.Clear();
+			invokes.Clear();
+			Time.time = 0;
+			Time.timeScale = 1;
+			Input.axes.Clear();
+			Input.buttonsDown.Clear();
+			Input.keysUp.Clear();
+			Screen.width = 1024;
+			Screen.height = 768;
+			Screen.fullScreen = false;
+			Screen.lockCursor = false;
+			GUI.BeginFrame();
+			GUI.clicked = false;
+			Application.levels.Clear();
+			Application.loadedLevel = 0;
+			Application.loadedLevelName = "";
+			Application.pendingLevel = -1;
+			Application.quit = false;
+		}
+
+		// Runs one frame over a snapshot of the scene.
+		public static void Frame()
+		{
+			List<GameObject> scene = objects.ToList();
+			List<MonoBehaviour> scripts = scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			foreach (MonoBehaviour s in scripts)
+			{
+				if (Runs(s) && !s.started)
+				{
+					s.started = true;
+					s.Call("Start");
+				}
+			}
+			foreach (MonoBehaviour s in scripts)
+				if (Runs(s) && s.started)
+					s.Call("Update");
+			foreach (GameObject o in scene)
+			{
+				Rigidbody body = o.rigidbody;
+				if (body == null || !o.activeInHierarchy)
+					continue;
+				if (body.useGravity)
+					body.velocity += Physics.gravity * Time.deltaTime;
+				o.transform.position += body.velocity * Time.deltaTime;
+			}
+			foreach (var due in invokes.Where(i => i.time <= Time.time).ToList())
+			{
+				invokes.Remove(due);
+				if (due.target != null)
+					due.target.Call(due.method);
+			}
+			GUI.BeginFrame();
+			foreach (MonoBehaviour s in scripts)
+				if (Runs(s) && s.started)
+					s.Call("OnGUI");
+			Input.buttonsDown.Clear();
+			Input.keysUp.Clear();
+			GUI.clicked = false;
+			if (Application.pendingLevel >= 0)
+				Load();
+			Time.time += Time.deltaTime;
+		}
+
+		static bool Runs(MonoBehaviour s) => !s.destroyed && s.enabled && s.gameObject.activeInHierarchy;
+
+		static void Load()
+		{
+			int index = Application.pendingLevel;
+			Application.pendingLevel = -1;
+			foreach (GameObject o in objects.ToList())
+				if (o.transform.parent == null && !o.kept)
+					Object.Destroy(o);
+			Application.loadedLevel = index;
+			Application.loadedLevelName = Application.levels[index].name;
+			Application.levels[index].build();
+		}
+	}
+}
