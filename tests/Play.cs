@@ -28,10 +28,11 @@ static class Play
 		Engine.Frame();
 	}
 
+	// The click counts in the next frame, and a page it opens is drawn in the one after.
 	public static void Click(string text)
 	{
 		Assert.True(GUI.Click(text), "no control " + text);
-		Engine.Frame();
+		Frames(2);
 	}
 
 	public static bool Shows(string text) => GUI.record.Any(l => l.Contains("\"" + text + "\""));
