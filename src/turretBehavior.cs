@@ -88,10 +88,12 @@ public class turretBehavior : MonoBehaviour
 		
 		laser.SetPosition(1, distVec);
 		
-		// Attack is latched here; only the Restart branch sets Idle again.
+		// Attack is latched here and the hit is taken, so it cannot override Restart; only the
+		// Restart branch sets Idle again.
 		if (turretHead.transform.FindChild ("laserCollider").GetComponent<IPRLaserCollider>().hit == true)
 		{
 			turretBehavior_ = TurretBehavior.Attack;
+			turretHead.transform.FindChild ("laserCollider").GetComponent<IPRLaserCollider>().hit = false;
 		}
 		
 		switch (turretBehavior_)
