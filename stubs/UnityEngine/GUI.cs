@@ -114,17 +114,15 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A control's text and tooltip.
+	/// A control's text; the tooltip is not shown.
 	/// </summary>
 	public class GUIContent
 	{
 		public string text;
-		public string tooltip;
 
 		public GUIContent(string text, string tooltip)
 		{
 			this.text = text;
-			this.tooltip = tooltip;
 		}
 	}
 }
