@@ -92,7 +92,7 @@ public static class Program
 	}
 
 	// An object by name, or by a path of names from a root, as A/B/C.
-	static GameObject Find(string path)
+	public static GameObject Find(string path)
 	{
 		string[] names = path.Split('/');
 		Transform t = GameObject.Find(names[0])?.transform;

@@ -38,14 +38,7 @@ static class Play
 	public static bool Shows(string text) => GUI.record.Any(l => l.Contains("\"" + text + "\""));
 
 	// An object by a path of names from an active root, as A/B/C.
-	public static GameObject Find(string path)
-	{
-		string[] names = path.Split('/');
-		Transform t = GameObject.Find(names[0]).transform;
-		foreach (string name in names.Skip(1))
-			t = t.FindChild(name);
-		return t.gameObject;
-	}
+	public static GameObject Find(string path) => Program.Find(path);
 
 	public static T Get<T>(string path) where T : Component => Find(path).GetComponent<T>();
 
