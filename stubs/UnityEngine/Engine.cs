@@ -20,14 +20,12 @@ namespace UnityEngine
 			Time.time = 0;
 			Time.timeScale = 1;
 			Input.axes.Clear();
-			Input.buttonsDown.Clear();
-			Input.keysUp.Clear();
+			ClearOneFrameInput();
 			Screen.width = 1024;
 			Screen.height = 768;
 			Screen.fullScreen = false;
 			Screen.lockCursor = false;
 			GUI.BeginFrame();
-			GUI.clicked = false;
 			Application.levels.Clear();
 			Application.loadedLevel = 0;
 			Application.loadedLevelName = "";
@@ -70,12 +68,18 @@ namespace UnityEngine
 			foreach (MonoBehaviour s in scripts)
 				if (Runs(s) && s.started)
 					s.Call("OnGUI");
-			Input.buttonsDown.Clear();
-			Input.keysUp.Clear();
-			GUI.clicked = false;
+			ClearOneFrameInput();
 			if (Application.pendingLevel >= 0)
 				Load();
 			Time.time += Time.deltaTime;
+		}
+
+		// Buttons, keys and clicks count for one frame only.
+		static void ClearOneFrameInput()
+		{
+			Input.buttonsDown.Clear();
+			Input.keysUp.Clear();
+			GUI.clicked = false;
 		}
 
 		static bool Runs(MonoBehaviour s) => !s.destroyed && s.enabled && s.gameObject.activeInHierarchy;
