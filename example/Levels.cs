@@ -89,7 +89,7 @@ public static class Levels
 		restart.shootingScript = shooting;
 
 		for (int i = 0; i < 4; i++)
-			Make("light" + i).AddComponent<Light>();
+			Make("light" + i).AddComponent<Light>().enabled = i < 3;
 
 		GameObject bullet = Make("Bullet");
 		bullet.AddComponent<Rigidbody>();
