@@ -78,6 +78,7 @@ public static class Program
 					Console.WriteLine("no control \"" + rest + "\"");
 				break;
 			case "send":
+				Engine.StartScripts();
 				Collider other = args.Length > 2 ? Find(args[2]).GetComponent<Collider>() : null;
 				Find(args[0]).SendMessage(args[1], other);
 				return;

@@ -37,15 +37,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			List<GameObject> scene = objects.ToList();
-			List<MonoBehaviour> scripts = scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-			foreach (MonoBehaviour s in scripts)
-			{
-				if (Runs(s) && !s.started)
-				{
-					s.started = true;
-					s.Call("Start");
-				}
-			}
+			List<MonoBehaviour> scripts = StartScripts();
 			foreach (MonoBehaviour s in scripts)
 				if (Runs(s) && s.started)
 					s.Call("Update");
@@ -72,6 +64,23 @@ namespace UnityEngine
 			if (Application.pendingLevel >= 0)
 				Load();
 			Time.time += Time.deltaTime;
+		}
+
+		// Starts each script that runs and has not started, over a snapshot of the scene, and returns
+		// the snapshot's scripts. A frame begins with it; the host calls it before it sends a message,
+		// since Unity starts scripts before a frame's physics.
+		public static List<MonoBehaviour> StartScripts()
+		{
+			List<MonoBehaviour> scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			foreach (MonoBehaviour s in scripts)
+			{
+				if (Runs(s) && !s.started)
+				{
+					s.started = true;
+					s.Call("Start");
+				}
+			}
+			return scripts;
 		}
 
 		// Buttons, keys and clicks count for one frame only.
