@@ -130,11 +130,11 @@ public class StatScreen : MonoBehaviour
                 {
                     val = 0;
                 }
-                // Going into a level resumes time and locks the cursor; returning to scene 0 only
-                // frees the cursor for the menu.
+                // Time resumes either way, so the menu's splash counts down; going into a level
+                // locks the cursor, and returning to scene 0 frees it for the menu.
+                Time.timeScale = 1;
                 if(val != 0)
                 {
-                    Time.timeScale = 1;
                     Screen.lockCursor = true;
                 }
                 else

@@ -78,14 +78,18 @@ public class LevelTests
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.True(Screen.lockCursor);
 
-		// From the last level, Continue wraps to the title screen.
+		// From the last level, Continue wraps to the title screen, and time runs there even if
+		// the level was paused.
 		Levels.Start(5);
 		Play.Frames(1);
 		Play.Get<StatScreen>("StatsScreen").enabled = true;
 		Play.Frames(251);
+		Play.Key(KeyCode.Escape);
+		Play.Click("Exit To Main Menu");
 		Play.Click("Continue");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.False(Screen.lockCursor);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
