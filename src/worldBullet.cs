@@ -41,7 +41,7 @@ public class worldBullet : MonoBehaviour
 				return;
 				
 			GameObject.Find("Player").SendMessage("AddBullet");
-			audio.PlayOneShot(destroyClip);
+			AudioSource.PlayClipAtPoint(destroyClip, transform.position);
 
 			Destroy (gameObject);
 		}

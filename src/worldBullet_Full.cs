@@ -43,8 +43,8 @@ public class worldBullet_Full : MonoBehaviour
 			GameObject.Find("Player").SendMessage("AddBullet");
 			GameObject.Find("Player").SendMessage("AddBullet");
 			GameObject.Find("Player").SendMessage("AddBullet");
-			// The clip is played on this object, which is destroyed straight after.
-			audio.PlayOneShot(destroyClip);
+			// Played from its own object, since this one is destroyed straight after.
+			AudioSource.PlayClipAtPoint(destroyClip, transform.position);
 
 			Destroy (gameObject);
 		}

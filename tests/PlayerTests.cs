@@ -161,12 +161,14 @@ public class PlayerTests
 		Assert.Equal(y, Play.Find("Ammo").transform.position.y);
 		Play.Key(KeyCode.Escape);
 
-		AudioSource ammoSound = Play.Get<AudioSource>("Ammo");
 		Play.Touch("Ammo");
 		Assert.Equal(4, Shooting.bulletsLeft);
 		Assert.True(Lit(3));
-		Assert.Equal("pickUp", ammoSound.lastOneShot.name);
 		Assert.Null(GameObject.Find("Ammo"));
+		// The pickup sound plays on from an object of its own.
+		AudioSource pickUpSound = Play.Get<AudioSource>("One shot audio");
+		Assert.True(pickUpSound.isPlaying && pickUpSound.clip.name == "pickUp");
+		Object.Destroy(pickUpSound.gameObject);
 
 		// A full player leaves the box in place.
 		Play.Touch("AmmoBox");
@@ -176,5 +178,6 @@ public class PlayerTests
 		Play.Touch("AmmoBox");
 		Assert.Equal(4, Shooting.bulletsLeft);
 		Assert.Null(GameObject.Find("AmmoBox"));
+		Assert.Equal("pickUp", Play.Get<AudioSource>("One shot audio").clip.name);
 	}
 }

@@ -121,6 +121,17 @@ namespace UnityEngine
 		{
 			lastOneShot = clip;
 		}
+
+		// Plays the clip from a new object at the position, so it outlives the caller; clips here
+		// have no length, so the object stays until the next load.
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			GameObject source = new GameObject("One shot audio");
+			source.transform.position = position;
+			AudioSource audio = source.AddComponent<AudioSource>();
+			audio.clip = clip;
+			audio.Play();
+		}
 	}
 
 	public class AudioClip : Object
