@@ -60,9 +60,8 @@ public class FadeTexture : MonoBehaviour
 		//after its <= 0, fadeout
 		if(fadeOut && fadeInOver == true)
 		{
-			// Counts down with the fixed time step every frame, so hold length is in frames times
-			// that step, not real seconds.
-			startFade -= Time.fixedDeltaTime;
+			// Counts down in game time, so the hold lasts startFade seconds at any frame rate.
+			startFade -= Time.deltaTime;
 			if(startFade <= 0) // fadeOut
 			{
 				texColor.a -= fadeSpeed;

@@ -22,9 +22,8 @@ public class StatScreen : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-        // Uses fixedDeltaTime, not deltaTime, so this adds a fixed step per frame; the reveal pace
-        // then follows frame rate and keeps advancing when timeScale is 0.
-        buttonTimer += Time.fixedDeltaTime;
+        // Counts in game time, so a line appears each second whatever the frame rate.
+        buttonTimer += Time.deltaTime;
 	}
 
     void OnGUI()
