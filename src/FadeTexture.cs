@@ -46,6 +46,7 @@ public class FadeTexture : MonoBehaviour
 		if(!fadeInOver)
 		{
 			texColor.a += fadeSpeed;
+			done = false;
 		}
 		// After fading out, alpha is 0 again and the fade-in restarts only through ResetObj
 		// setting fadeInOver false.
