@@ -107,8 +107,8 @@ public class Shooting : MonoBehaviour
     }
 
     /// <summary>
-    /// Resets the supply to initialBulletCount and lights "light0" up to "light{n-1}". Lights above
-    /// that count are not turned off here.
+    /// Resets the supply to initialBulletCount and lights "light0" up to "light{n-1}"; the lights
+    /// above that count, up to the maximum, go off.
     /// </summary>
     public void InitializeLights()
     {
@@ -121,6 +121,10 @@ public class Shooting : MonoBehaviour
             GameObject curLight = GameObject.Find(light);
             curLight.GetComponent<Light>().enabled = true;
             lights.Push(curLight);
+        }
+        for (int i = initialBulletCount; i < maxBulletCount; ++i)
+        {
+            GameObject.Find(lightStr + i.ToString()).GetComponent<Light>().enabled = false;
         }
     }
 }
