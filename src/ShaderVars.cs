@@ -5,9 +5,9 @@ public class ShaderVars : MonoBehaviour {
     public bool geoColBool;
 
     /// <summary>
-    /// Color takes components in the 0 to 1 range, so 255 here is well above full green.
+    /// Green: the 0 to 255 values are scaled to Color's 0 to 1 range.
     /// </summary>
-    public Color geoColor = new Color(0, 255, 44, 1);
+    public Color geoColor = new Color(0, 255 / 255.0f, 44 / 255.0f, 1);
 
     public bool printDebug;
 

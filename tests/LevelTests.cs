@@ -21,7 +21,7 @@ public class LevelTests
 
 		Material material = Play.Get<Renderer>("InvisPlatform_1").material;
 		Assert.Equal(1, material.GetFloat("geoColBool"));
-		Assert.Equal(255, material.GetColor("geoColor").g);
+		Assert.Equal(1, material.GetColor("geoColor").g);
 		Assert.Equal(0, plain.renderer.material.GetColor("geoColor").g);
 
 		Play.Touch("InvisPlatform_1/Trigger");
