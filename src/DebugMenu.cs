@@ -72,9 +72,9 @@ public class DebugMenu : MonoBehaviour
 					}
 					if(showLevels)
 					{
-						// Each level button sits 30 pixels below the previous, starting at 70,
+						// Each level button sits 30 pixels below the previous, starting at 80,
 						// just under the Levels button.
-						int curHeight = 70;
+						int curHeight = 80;
 						// Index must match the scene order in the build settings; the button
 						// labels are only text.
 						int index = 0;
@@ -130,7 +130,7 @@ public class DebugMenu : MonoBehaviour
 						index += 1;
 					}
 					
-					// Back sits at y 350, below the six level buttons that end at 280.
+					// Back sits at y 350, below the six level buttons that end at 260.
 					if(GUI.Button(new Rect(135, 350, 130, 30), "Back"))
 					{
 						menuEnum = MenuEnum.Main;
