@@ -26,11 +26,11 @@ public class DebugMenu : MonoBehaviour
 			// GetKeyUp fires once per release, so one press toggles exactly once.
 			showDebugMenu = !showDebugMenu;
 			
-			if(showDebugMenu is false)
+			if(showDebugMenu == false)
 			{
 				 Screen.lockCursor = true;
 			}
-			else if(showDebugMenu is true)
+			else if(showDebugMenu == true)
 			{
 				Screen.lockCursor = false;
 				// Reopening always starts on the main page, not on the page last shown.

@@ -21,7 +21,7 @@ public class Goal_World1 : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.name is "Player")
+		if(col.name == "Player")
 		{
 			// Enabling StatScreen also freezes player input, since the controller checks this
 			// flag.

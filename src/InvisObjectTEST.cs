@@ -23,7 +23,7 @@ public class InvisObjectTEST : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.name is "Player")
+		if(col.name == "Player")
 		{
 			gameObject.SendMessageUpwards("MESSAAGEZ", col);
 		}

@@ -22,7 +22,7 @@ public class InvisProximity : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.name is "Player")
+		if(col.name == "Player")
 		{
 			// Distance at entry becomes full opacity; alpha is curDist/maxDist after that.
 			maxDist = Vector3.Distance(player.transform.position, base.transform.position);
@@ -32,7 +32,7 @@ public class InvisProximity : MonoBehaviour
 	
 	void OnTriggerStay(Collider col)
 	{
-		if(col.name is "Player")
+		if(col.name == "Player")
 		{
 			float curDist = Vector3.Distance(player.transform.position, base.transform.position);
 			Color curCol = renderer.material.GetColor("_Color");

@@ -26,7 +26,7 @@ public class InvisProximityReverse : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.name is "Player")
+		if(col.name == "Player")
 		{			
 			// Keeps the largest entry distance seen, so re-entering closer does not shrink the
 			// scale.
@@ -42,7 +42,7 @@ public class InvisProximityReverse : MonoBehaviour
 	
 	void OnTriggerStay(Collider col)
 	{
-		if(col.name is "Player")
+		if(col.name == "Player")
 		{
 			curDist = Vector3.Distance(player.transform.position, base.transform.position);
 			Color curCol = renderer.material.GetColor("_Color");

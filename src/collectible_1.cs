@@ -23,7 +23,7 @@ public class Collectible_1 : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.name is "Player")
+		if(col.name == "Player")
 		{
 			gameStats.IncreaeCollectiblesGotten();
 			// Reaches Collectible_1_Particle on this object or a parent, which destroys that
