@@ -48,9 +48,6 @@ public class InvisObject : MonoBehaviour
 	public bool IsActivated()
 	{
 		// True once the shader has been switched to Diffuse by a touch.
-		return(		(renderer.material.shader.name is "Diffuse")
-				?  true
-				: false)
-		;
+		return renderer.material.shader.name == "Diffuse";
 	}
 }
