@@ -20,7 +20,7 @@ public class InvisObject : MonoBehaviour
 	{	
 	}
 	
-	void MESSAAGEZ(Collider col)
+	void Reveal(Collider col)
 	{
 		// Counts a reveal only while still invisible, so touching it again does not count twice.
 		if(renderer.material.shader == Shader.Find("Custom/Invis"))

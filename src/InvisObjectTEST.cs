@@ -25,7 +25,7 @@ public class InvisObjectTEST : MonoBehaviour
 	{
 		if(col.name == "Player")
 		{
-			gameObject.SendMessageUpwards("MESSAAGEZ", col);
+			gameObject.SendMessageUpwards("Reveal", col);
 		}
 		// Resets for any collider, not only the player.
 		fadeOutTimer = initialTimer;
