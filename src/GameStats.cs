@@ -60,7 +60,7 @@ public class GameStats : MonoBehaviour
 		this.stats.maxCollectibles += 1;
 	}
 	
-	public void IncreaeCollectiblesGotten()
+	public void IncreaseCollectiblesGotten()
 	{
 		this.stats.collectiblesGotten += 1;
 	}

@@ -25,7 +25,7 @@ public class Collectible_1 : MonoBehaviour
 	{
 		if(col.name == "Player")
 		{
-			gameStats.IncreaeCollectiblesGotten();
+			gameStats.IncreaseCollectiblesGotten();
 			// Reaches Collectible_1_Particle on this object or a parent, which destroys that
 			// object.
 			SendMessageUpwards("ThisisNotTheRightWayToDoThis", col);
