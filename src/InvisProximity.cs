@@ -25,7 +25,7 @@ public class InvisProximity : MonoBehaviour
 		if(col.name == "Player")
 		{
 			// Distance at entry becomes full opacity; alpha is curDist/maxDist after that.
-			maxDist = Vector3.Distance(player.transform.position, base.transform.position);
+			maxDist = Vector3.Distance(player.transform.position, transform.position);
 
 		}
 	}
@@ -34,12 +34,11 @@ public class InvisProximity : MonoBehaviour
 	{
 		if(col.name == "Player")
 		{
-			float curDist = Vector3.Distance(player.transform.position, base.transform.position);
+			float curDist = Vector3.Distance(player.transform.position, transform.position);
 			Color curCol = renderer.material.GetColor("_Color");
 			// Example: entered at 10, now 5 away gives alpha 0.5; past the entry point it exceeds
 			// 1.
-			float curDistLess = curDist/maxDist;
-			curCol.a = 1.0f * curDistLess;
+			curCol.a = curDist/maxDist;
 			renderer.material.SetColor("_Color", curCol);
 		}
 	}

@@ -30,7 +30,7 @@ public class InvisProximityReverse : MonoBehaviour
 		{			
 			// Keeps the largest entry distance seen, so re-entering closer does not shrink the
 			// scale.
-			curDist = Vector3.Distance(player.transform.position, base.transform.position);
+			curDist = Vector3.Distance(player.transform.position, transform.position);
 			
 			if( maxDist > curDist )
 				return;
@@ -44,12 +44,11 @@ public class InvisProximityReverse : MonoBehaviour
 	{
 		if(col.name == "Player")
 		{
-			curDist = Vector3.Distance(player.transform.position, base.transform.position);
+			curDist = Vector3.Distance(player.transform.position, transform.position);
 			Color curCol = renderer.material.GetColor("_Color");
 			
 			// Example: maxDist 10, curDist 4 gives ratio 0.4 and alpha 0.6.
-			float curDistLess = curDist/maxDist; 
-			curCol.a = 1.0f - curDistLess;
+			curCol.a = 1.0f - curDist/maxDist;
 			
 			// force it to be lower so the object has exactly 0 alpha instead of 0.00001
 			if(curCol.a <= 0.03f)
