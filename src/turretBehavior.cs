@@ -38,7 +38,6 @@ public class turretBehavior : MonoBehaviour
 	float 			purpleLaserInc = 0.8f;
 	
 	Light 			turretHeadLight;
-	float			turretHeadLightIntensity;
 
 	// Use this for initialization
 	void Start () 
@@ -157,9 +156,7 @@ public class turretBehavior : MonoBehaviour
 										purpleLaserDist.z += purpleLaserInc;
 						else 
 						{				
-								turretHeadLightIntensity = turretHeadLight.intensity;
-								turretHeadLightIntensity += 0.3f;
-								turretHeadLight.intensity = turretHeadLightIntensity;
+								turretHeadLight.intensity += 0.3f;
 						}
 		
 						purpleLaser.SetPosition (1, purpleLaserDist);
@@ -186,9 +183,7 @@ public class turretBehavior : MonoBehaviour
 		
 						initAttack = false;
 		
-						turretHeadLightIntensity = turretHeadLight.intensity;
-						turretHeadLightIntensity = 0.0f;
-						turretHeadLight.intensity = turretHeadLightIntensity;
+						turretHeadLight.intensity = 0.0f;
 						turretHeadLight.enabled = false;
 		
 		
