@@ -98,11 +98,11 @@ public class turretBehavior : MonoBehaviour
 		switch (turretBehavior_)
 		{
 		case TurretBehavior.Idle:
-						Vector3 	forward;
-						forward.x = 0.0f;
-						forward.y = 1.0f;
-						forward.z = 0.0f;
-						turretHead.transform.Rotate (forward, turnSpeed);
+						Vector3 	up;
+						up.x = 0.0f;
+						up.y = 1.0f;
+						up.z = 0.0f;
+						turretHead.transform.Rotate (up, turnSpeed);
 		
 						turretHead.transform.FindChild ("laserCollider").gameObject.SetActive (true);
 		
