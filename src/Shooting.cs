@@ -49,15 +49,15 @@ public class Shooting : MonoBehaviour
             && debugMenu.showDebugMenu == false && Input.GetButtonDown("Fire1") 
             && bullet == null && bulletsLeft > 0 )
         {
-            var ray = Camera.main;
+            var mainCamera = Camera.main;
 
             Vector3 newSpawnPos = Gun.transform.position + Camera.main.transform.forward;
             // Create a new instance of bullet.
             bullet = (GameObject)Instantiate(bulletPreFab,
                                               newSpawnPos,
-                                              ray.transform.rotation);
+                                              mainCamera.transform.rotation);
 	        
-		    bullet.rigidbody.AddForce(ray.transform.forward * bulletImpulse, ForceMode.VelocityChange);
+		    bullet.rigidbody.AddForce(mainCamera.transform.forward * bulletImpulse, ForceMode.VelocityChange);
 	        
 	        // The bullet flies straight along the camera's forward direction at bulletImpulse,
 	        // unaffected by gravity.
