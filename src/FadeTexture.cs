@@ -89,6 +89,6 @@ public class FadeTexture : MonoBehaviour
 	{
 		texColor.a = 0;
 		fadeInOver = false;
-		startFade = startFadeReset;;
+		startFade = startFadeReset;
 	}
 }
