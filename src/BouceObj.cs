@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Bobs the object up and down while the start menu is hidden.
+/// Bobs the object up and down while the pause menu is hidden.
 /// </summary>
 public class BouceObj : MonoBehaviour 
 {

@@ -16,7 +16,7 @@ public class worldBullet : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// The bobbing pauses while the start menu is shown.
+		// The bobbing pauses while the pause menu is shown.
 		if (!pauseMenuScript.showStartMenu)
 		{
 			float temp = Mathf.Sin (angle);

@@ -34,8 +34,8 @@ public class worldBullet_Full : MonoBehaviour
 	{
 		if (col.name =="Player")
 		{
-			// Only an exactly full clip is refused; four bullets are added with no check for
-			// overflow past the maximum.
+			// Only a full clip is refused; AddBullet stops at the maximum, so a nearly full clip
+			// just fills up.
 			if (shootingScript.bulletsLeft == shootingScript.maxBulletCount)
 				return;
 			
