@@ -24,10 +24,10 @@ public class turretLightPulse : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		float distance = Mathf.Sin (angle);
+		float pulse = Mathf.Sin (angle);
 		
 		// Range swings between radius*(offset-1) and radius*(offset+1), 4 to 12 with the defaults.
-		light.range = radius * (offset + distance);
+		light.range = radius * (offset + pulse);
 		
 		// Advances per frame, not per second, so pulse rate follows the frame rate.
 		angle += pulseSpeed;
