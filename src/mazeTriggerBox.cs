@@ -25,8 +25,7 @@ public class mazeTriggerBox : MonoBehaviour
 			GameObject obj = GameObject.Find("maze1");
 			goal.SetActive(true);
 
-			// Rotation is reset after disabling nothing yet, so RotateObj is turned off on the
-			// next line to keep it upright.
+			// The switch is set upright, then its bobbing and spinning stop, so it stays so.
 			transform.rotation = Quaternion.Euler(0, 0, 0);
 
 			GetComponent<BouceObj>().enabled = false;
