@@ -51,7 +51,7 @@ public class Shooting : MonoBehaviour
         {
             var mainCamera = Camera.main;
 
-            Vector3 newSpawnPos = Gun.transform.position + Camera.main.transform.forward;
+            Vector3 newSpawnPos = Gun.transform.position + mainCamera.transform.forward;
             // Create a new instance of bullet.
             bullet = (GameObject)Instantiate(bulletPreFab,
                                               newSpawnPos,
